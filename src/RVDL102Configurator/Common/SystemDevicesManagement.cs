@@ -1,0 +1,66 @@
+using System;
+using System.Linq;
+using System.IO.Ports;
+using System.Collections.Generic;
+using System.Management;
+using System.Diagnostics;
+
+namespace RVDL102Configurator.Common
+{
+    public class SystemDevicesManagement
+    {
+        static List<ManagementBaseObject> ProcessSafeWMIQuery(string query)
+        {
+            Stopwatch OrStopwatch;
+            List<ManagementBaseObject> moList;
+
+            OrStopwatch = Stopwatch.StartNew();
+            moList = null;
+
+            // Disposed only on success; if Get throws, the searcher is not disposed and the
+            // exception reaches the caller.
+            ManagementObjectSearcher mos = new ManagementObjectSearcher(query);
+            moList = mos.Get().Cast<ManagementBaseObject>().ToList();
+            mos.Dispose();
+
+            OrStopwatch.Stop();
+            return moList;
+        }
+        public static bool DeviceExists(string deviceToFind)
+        {
+            bool retVal = false;
+
+            // Backslashes are doubled before quotes are escaped, since WQL string literals treat
+            // the backslash as an escape character.
+            string escaped = deviceToFind == null ? null : deviceToFind.Replace("\\", "\\\\").Replace("'", "\\'");
+            // Matches the whole caption exactly, so a partial device name finds nothing.
+            string query = String.Format("SELECT * FROM Win32_PnPEntity where Caption='{0}'", escaped);
+            List<ManagementBaseObject> moList = ProcessSafeWMIQuery(query);
+            if (moList.Count > 0)
+            {
+                retVal = true;
+            }
+            return retVal;
+        }
+        public static KeyValuePair<string, string>[] GetCommPortDescription()
+        {
+            string query = "SELECT * FROM WIN32_SerialPort";
+            var connectedPorts = ProcessSafeWMIQuery(query);
+            string[] existingPorts = GetCommPort();
+
+            // The inner join keeps only ports that both the serial API and WMI report, pairing
+            // each name such as COM3 with its WMI caption.
+            List<KeyValuePair<string, string>> matchingItems = 
+                (from n in existingPorts
+                join p in connectedPorts on n equals p["DeviceID"].ToString()
+                select new KeyValuePair<string, string>(n, p["Caption"].ToString()))
+                .ToList();
+
+            return matchingItems.ToArray();
+        }
+        public static string[] GetCommPort()
+        {
+            return SerialPort.GetPortNames();
+        }
+    }
+}
