@@ -4,6 +4,15 @@ using System.Windows.Forms;
 namespace RVDL102Configurator
 {
     /// <summary>
+    /// The button pressed and the tick state of a CheckboxDialog
+    /// </summary>
+    public struct CheckboxDialogResult
+    {
+        public DialogResult dialogResult;
+        public bool Checked;
+    }
+
+    /// <summary>
     /// Modal yes/no prompt with one tick box; the caller gets both the button pressed and the tick
     /// state in one result.
     /// </summary>

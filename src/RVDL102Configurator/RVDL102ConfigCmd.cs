@@ -116,7 +116,7 @@ namespace RVDL102Configurator
         {
             this.Cmd            = CmdRole.Request;
             this.dataLength     = 0;
-            this.Status         = CmdStatus.OK;
+            this.Status         = CmdStatus.COMMAND_OK;
             this.cmdType        = CmdType.PING;
             this.cmdParameter   = 0x00;
             // Data is sized to one sector because Serialize copies 512 bytes out of it and a
@@ -313,7 +313,7 @@ namespace RVDL102Configurator
                         if (errArray.Count == 0)
                         {
                             // Wait for response got/timeout
-                            this.Status = CmdStatus.OK;
+                            this.Status = CmdStatus.COMMAND_OK;
                             // Copy the response into Response array
                             this.response[0] = this.InputBuffer.ToArray()[1];
                             this.response[1] = this.InputBuffer.ToArray()[2];
@@ -376,7 +376,7 @@ namespace RVDL102Configurator
                     if (this.InputBuffer.ToArray()[RVDL102ConfigCmd.MinInputStreamLength + RVDL102ConfigCmd.FLASH_SECTOR_LEN] == (CALCCRC8.CalcCRC8(this.Data, RVDL102ConfigCmd.FLASH_SECTOR_LEN)))
                     {
                         // Wait for response got/timeout
-                        this.Status = CmdStatus.OK;
+                        this.Status = CmdStatus.COMMAND_OK;
                     }
                     else
                     {

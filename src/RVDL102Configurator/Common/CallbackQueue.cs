@@ -1,5 +1,13 @@
 using System.Collections.Generic;
 
+namespace RVDL102Configurator
+{
+    /// <summary>
+    /// Handler of the next reply, run by Form1 when a frame is decoded
+    /// </summary>
+    public delegate void UserCallBack();
+}
+
 namespace RVDL102Configurator.Common
 {
     public class CallbackQueue

@@ -10,6 +10,10 @@ using System.IO;
 
 namespace RVDL102Configurator.Parameters
 {
+    /// <summary>
+    /// Called after a picture was removed from a BitmapParameter through its context menu
+    /// </summary>
+    public delegate void ImageRemovedDelegate();
 
     [Serializable]
     public class BitmapParameter

@@ -28,6 +28,14 @@ namespace RVDL102Configurator.Parameters
         public static readonly string[] GongTlacEnum = { "Potvrzeni volby", "Akust. signalizace RFID", "Volba + RFID" };
         }
 
+    /// <summary>
+    /// Target device of a parameter
+    /// </summary>
+    public enum DeviceName
+        {
+        RVDL102_SmallLCD
+        }
+
     //using generic class
     [Serializable]
     public abstract class DeviceParameter<T>
@@ -498,7 +506,7 @@ namespace RVDL102Configurator.Parameters
         /// <param name="maximum">maximum</param>
         /// <param name="default_">default value</param>
         /// <param name="clearFlash">clear start address of EEProm for parameter set</param>
-        public RVDL102ArrayParameter(String name, String description, int arrayLen, byte minimum, byte maximum, byte default_, bool clearFlash)
+        public RVDL102ArrayParameter(String name, String description, int arrayLen, byte minimum, byte maximum, byte default_, bool clearFlash = false)
             : base(name, description, arrayLen, minimum, maximum, default_, clearFlash, true, 0)
             {
             }
@@ -519,7 +527,7 @@ namespace RVDL102Configurator.Parameters
         /// <param name="maximum">maximum</param>
         /// <param name="default_">default value</param>
         /// <param name="clearFlash">clear start address of EEProm for parameter set</param>
-        public RVDL102SingleParameter(String name, String description, byte minimum, byte maximum, byte default_, bool clearFlash)
+        public RVDL102SingleParameter(String name, String description, byte minimum, byte maximum, byte default_, bool clearFlash = false)
             : base(name, description, 1, minimum, maximum, default_, clearFlash, true, 0)
             {
             }

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using RVDL102Configurator.Parameters;
 using RVDL102Configurator.UserControls;
-using GroupBox = RVDL102Configurator.UserControls.GroupBox;
-using Delay;
 using log4net;
 
 namespace RVDL102Configurator.Tabs
@@ -187,7 +185,7 @@ namespace RVDL102Configurator.Tabs
             // Entries are positional: index 25 here is P50, not P26, because the LCD set has no
             // P26 to P29. Adding or removing a parameter above means shifting every later index in
             // this block.
-            RVDL102UserLCDParameterControlers = new RVDL102ParameterControler[UserLCDParameters_.Length]
+            RVDL102UserLCDParameterControlers = new RVDL102ParameterControler[]
             {
                 new RVDL102ParameterControler() { Parameter = UserLCDParameters_[0], Enumeration = RVDL102Enums.BacklightEnum, EditControler = EditControlSingletonFactory.GetUserControl(typeof(SingleEnumEdit)), BitmapConnector = null }, //P01
                 new RVDL102ParameterControler() { Parameter = UserLCDParameters_[1], Enumeration = null, EditControler = EditControlSingletonFactory.GetUserControl(typeof(SingleValueEdit)), BitmapConnector = null }, //P02
@@ -264,7 +262,7 @@ namespace RVDL102Configurator.Tabs
             // Differs from the LCD controllers in three ways. The status symbols P07 to P18 use
             // TwoBitmapValueEdit. P24 uses Font2Enum to match its wider 0 to 2 range. P26 reuses
             // the Logo artwork with a single-bitmap editor, and P27 gets a text editor.
-            RVDL102UserLCD128X64ParameterControlers = new RVDL102ParameterControler[UserLCD128X64Parameters_.Length]
+            RVDL102UserLCD128X64ParameterControlers = new RVDL102ParameterControler[]
             {
                 new RVDL102ParameterControler() { Parameter = UserLCD128X64Parameters_[0], Enumeration = RVDL102Enums.BacklightEnum, EditControler = EditControlSingletonFactory.GetUserControl(typeof(SingleEnumEdit)), BitmapConnector = null }, //P01
                 new RVDL102ParameterControler() { Parameter = UserLCD128X64Parameters_[1], Enumeration = null, EditControler = EditControlSingletonFactory.GetUserControl(typeof(SingleValueEdit)), BitmapConnector = null }, //P02
@@ -348,7 +346,7 @@ namespace RVDL102Configurator.Tabs
             // own bitmaps even for the same BitmapParameterId. The four colour settings use
             // SingleColorEdit without an enumeration, so the value itself is passed to that
             // editor.
-            RVDL102UserOLEDParameterControlers = new RVDL102ParameterControler[UserOLEDParameters_.Length]
+            RVDL102UserOLEDParameterControlers = new RVDL102ParameterControler[]
             {
                 new RVDL102ParameterControler() { Parameter = UserOLEDParameters_[0], Enumeration = RVDL102Enums.BacklightEnum, EditControler = EditControlSingletonFactory.GetUserControl(typeof(SingleEnumEdit)), BitmapConnector = null }, //P01
                 new RVDL102ParameterControler() { Parameter = UserOLEDParameters_[1], Enumeration = null, EditControler = EditControlSingletonFactory.GetUserControl(typeof(SingleValueEdit)), BitmapConnector = null }, //P02
@@ -421,7 +419,7 @@ namespace RVDL102Configurator.Tabs
             // The matrix set edits with text rather than bitmaps. Floor symbols use
             // FloorArrayTextEdit, and status symbols use SingleTextEdit. P05 is a plain value with
             // no arrow artwork. No matrix controller has a BitmapConnector.
-            RVDL102UserMatrixParameterControlers = new RVDL102ParameterControler[UserMatrixParameters_.Length]
+            RVDL102UserMatrixParameterControlers = new RVDL102ParameterControler[]
             {
                 new RVDL102ParameterControler() { Parameter = UserMatrixParameters_[0], Enumeration = RVDL102Enums.BacklightEnum, EditControler = EditControlSingletonFactory.GetUserControl(typeof(SingleEnumEdit)), BitmapConnector = null }, //P01
                 new RVDL102ParameterControler() { Parameter = UserMatrixParameters_[1], Enumeration = null, EditControler = EditControlSingletonFactory.GetUserControl(typeof(SingleValueEdit)), BitmapConnector = null }, //P02
