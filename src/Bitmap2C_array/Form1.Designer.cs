@@ -352,18 +352,21 @@ namespace Bitmap2C_array
             this.uložitParametryToolStripMenuItem.Name = "uložitParametryToolStripMenuItem";
             this.uložitParametryToolStripMenuItem.Size = new System.Drawing.Size(164, 22);
             this.uložitParametryToolStripMenuItem.Text = "Uložit parametry";
+            this.uložitParametryToolStripMenuItem.Click += new System.EventHandler(this.saveParametersButton_Click);
             // 
             // uložitBitmapyToolStripMenuItem
             // 
             this.uložitBitmapyToolStripMenuItem.Name = "uložitBitmapyToolStripMenuItem";
             this.uložitBitmapyToolStripMenuItem.Size = new System.Drawing.Size(164, 22);
             this.uložitBitmapyToolStripMenuItem.Text = "Uložit bitmapy";
+            this.uložitBitmapyToolStripMenuItem.Click += new System.EventHandler(this.saveParametersButton_Click);
             // 
             // uložitRFIDKartyToolStripMenuItem
             // 
             this.uložitRFIDKartyToolStripMenuItem.Name = "uložitRFIDKartyToolStripMenuItem";
             this.uložitRFIDKartyToolStripMenuItem.Size = new System.Drawing.Size(164, 22);
             this.uložitRFIDKartyToolStripMenuItem.Text = "Uložit RFID karty";
+            this.uložitRFIDKartyToolStripMenuItem.Click += new System.EventHandler(this.toolStripButtonSaveRFID_Click);
             // 
             // deviceComboBox
             // 
