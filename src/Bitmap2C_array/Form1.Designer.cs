@@ -119,7 +119,7 @@ namespace Bitmap2C_array
             this.toolStripPortIndicator.AutoSize = false;
             this.toolStripPortIndicator.Image = global::RVDL102Configurator.Properties.Resources.Offline;
             this.toolStripPortIndicator.Name = "toolStripPortIndicator";
-            this.toolStripPortIndicator.Size = new System.Drawing.Size(170, 17);
+            this.toolStripPortIndicator.Size = new System.Drawing.Size(280, 17);
             // 
             // toolStripProgressBar1
             // 

@@ -1,33 +1,15 @@
-// Replacement for the LiftProtocol library, which can't be had: only the members
-// DeviceAccessProvider calls.
+// Replacement for the LiftProtocol library, which can't be had: the serial adapter
+// DeviceAccessProvider opens. It is the project's ThreadSerialPort on the port name and baud rate
+// of the SerialPort it is given.
 using System.IO.Ports;
 using RVDL102Configurator.Communication;
 
 namespace LiftProtocol.CommAdapter
 {
-    public class SerialCommAdapter
+    public class SerialCommAdapter : ThreadSerialPort
     {
         public SerialCommAdapter(SerialPort port)
-        {
-        }
-
-        public DataReceivedHandler DataReceivedHandle { get; set; }
-
-        public void Open()
-        {
-        }
-
-        public bool Send(byte[] buffer)
-        {
-            return false;
-        }
-
-        public bool IsOpen()
-        {
-            return false;
-        }
-
-        public void Close()
+            : base(port.PortName, port.BaudRate)
         {
         }
     }
