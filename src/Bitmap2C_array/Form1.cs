@@ -93,13 +93,16 @@ namespace Bitmap2C_array
                 // always holds since only tabPage2 is ever removed.
                 if (tabControl1.Controls[1] != tabPage2)
                 {
-                    // rebuild tab tab controls
+                    // rebuild tab tab controls; hidden meanwhile, since under Mono removing the page
+                    // that holds the focus moves it into the half-cleared tab control, which throws
+                    tabControl1.Visible = false;
                     tabControl1.Controls.Clear();
                     tabControl1.Controls.Add(tabPage1);
                     tabControl1.Controls.Add(tabPage2);
                     tabControl1.Controls.Add(tabPage3);
                     tabControl1.Controls.Add(tabPage4);
                     tabControl1.Controls.Add(tabPage5);
+                    tabControl1.Visible = true;
                 }
             }
             else
@@ -469,6 +472,7 @@ namespace Bitmap2C_array
             NewBitmapFile();
             GetUserBitmapsFileName();
             ChangeFilePath();
+            userBitmapsTab1.Refresh();
         }
 
         private void rFIDParametryToolStripMenuItem_Click(object sender, EventArgs e)

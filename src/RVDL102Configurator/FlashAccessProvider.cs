@@ -1,34 +1,99 @@
+using System;
+using System.Collections.Generic;
+
 namespace RVDL102Configurator
 {
+    /// <summary>
+    /// Bytes to be written to the flash from the sector BaseSector on
+    /// </summary>
     public struct FlashContainer
     {
         public int BaseSector;
         public byte[] Data;
     }
 
+    /// <summary>
+    /// Collects the data for the flash and hands it out one sector at a time
+    /// </summary>
     public class FlashAccessProvider
     {
+        public const int SectorSize = 512;
+
+        private readonly object sync = new object();
+        private List<FlashContainer> containers = new List<FlashContainer>();
+        private List<FlashContainer> sectors = new List<FlashContainer>();
+        private int nextSector;
+
         public int TotalSectors { get; private set; }
 
+        /// <summary>
+        /// The 0-based index of the sector GetActualSector handed out last
+        /// </summary>
         public int ActualSector { get; private set; }
 
         public bool HasData { get; private set; }
 
+        /// <summary>
+        /// Safe to call from several threads at once
+        /// </summary>
         public void AddDataToFlash(FlashContainer container)
         {
+            lock (sync)
+            {
+                containers.Add(container);
+            }
         }
 
+        /// <summary>
+        /// Cuts the added data into sectors numbered from each container's BaseSector; the last
+        /// sector of a container is padded with zeros.
+        /// </summary>
         public void Start()
         {
+            lock (sync)
+            {
+                sectors.Clear();
+                foreach (FlashContainer container in containers)
+                {
+                    for (int offset = 0; offset < container.Data.Length; offset += SectorSize)
+                    {
+                        byte[] sector = new byte[SectorSize];
+                        Array.Copy(container.Data, offset, sector, 0, Math.Min(SectorSize, container.Data.Length - offset));
+                        sectors.Add(new FlashContainer() { BaseSector = container.BaseSector + offset / SectorSize, Data = sector });
+                    }
+                }
+                nextSector = 0;
+                ActualSector = 0;
+                TotalSectors = sectors.Count;
+                HasData = TotalSectors > 0;
+            }
         }
 
+        /// <summary>
+        /// The next sector, its number in BaseSector; null after the last one
+        /// </summary>
         public FlashContainer? GetActualSector()
         {
-            return null;
+            lock (sync)
+            {
+                if (nextSector >= sectors.Count)
+                    return null;
+                ActualSector = nextSector;
+                return sectors[nextSector++];
+            }
         }
 
         public void Clear()
         {
+            lock (sync)
+            {
+                containers.Clear();
+                sectors.Clear();
+                nextSector = 0;
+                ActualSector = 0;
+                TotalSectors = 0;
+                HasData = false;
+            }
         }
     }
 }
