@@ -93,8 +93,9 @@ namespace Bitmap2C_array
                 // always holds since only tabPage2 is ever removed.
                 if (tabControl1.Controls[1] != tabPage2)
                 {
-                    // rebuild tab tab controls; hidden meanwhile, since under Mono removing the page
-                    // that holds the focus moves it into the half-cleared tab control, which throws
+                    // rebuild tab tab controls
+                    // Hidden meanwhile, since under Mono removing the page that holds the focus
+                    // moves it into the half-cleared tab control, which throws.
                     tabControl1.Visible = false;
                     tabControl1.Controls.Clear();
                     tabControl1.Controls.Add(tabPage1);

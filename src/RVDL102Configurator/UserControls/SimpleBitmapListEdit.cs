@@ -70,6 +70,11 @@ namespace RVDL102Configurator.UserControls
                 {
                     MessageBox.Show("Sada je plná, další obrázky do ní nelze přidat.", "!! POZOR !!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
+                catch (Exception ex) when (ex is OutOfMemoryException || ex is ArgumentException)
+                {
+                    // Image.FromFile tells a file it can't read this way
+                    MessageBox.Show("Soubor nelze načíst jako obrázek.", "!! POZOR !!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                }
                 ShowPictures();
             }
         }
