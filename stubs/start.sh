@@ -1,8 +1,8 @@
 #!/usr/bin/env bash
 # Starts the configurator with the display stand-in on a serial line: builds what is missing (the
-# program, the display stand-in, the pty shim), joins the stand-in to a pseudo-terminal linked as
-# /dev/ttyUSBn (socat), hands the WMI stand-in that port, runs the program under Mono with the pty
-# shim preloaded, and stops the stand-in when the program ends.
+# program, the display and BatchISP stand-ins, the pty shim), joins the display stand-in to a
+# pseudo-terminal linked as /dev/ttyUSBn (socat), hands the WMI stand-in that port, runs the program
+# under Mono with the pty shim preloaded, and stops the stand-in when the program ends.
 # Usage: stubs/start.sh [display type: LCD (default), LedMatrix, OLED, LCD128x64] [flash file]
 set -euo pipefail
 type=${1:-LCD}
@@ -15,6 +15,7 @@ shim=$PWD/stubs/bin/ptyshim.so
 
 [ -f "$exe" ] || dotnet build src/RVDL102Configurator
 [ -f "$device" ] || dotnet build stubs/DisplayDevice
+[ -f stubs/BatchISP/bin/Debug/net48/BatchISP.exe ] || dotnet build stubs/BatchISP
 [ -f "$shim" ] || { mkdir -p stubs/bin && gcc -shared -fPIC -o "$shim" stubs/ptyshim.c -ldl; }
 
 n=0
