@@ -31,13 +31,21 @@ namespace RVDL102Configurator.Tabs
         /// </summary>
         public void SetParameterControlers()
         {
+            SetParameterControlers(UserParameters.GetDeviceParameterControlers());
+        }
+
+        /// <summary>
+        /// Lists the given controllers, all ticked
+        /// </summary>
+        public void SetParameterControlers(List<RVDL102ParameterControler> controlers)
+        {
             editorPanel.Controls.Clear();
             nameLabel.Text = "";
             descriptionLabel.Text = "";
             // Without the update bracket Mono draws the last added item unticked.
             parameterList.BeginUpdate();
             parameterList.Items.Clear();
-            parameterControlers = UserParameters.GetDeviceParameterControlers();
+            parameterControlers = controlers;
             foreach (RVDL102ParameterControler controler in parameterControlers)
             {
                 controler.Enabled = true;
