@@ -24,14 +24,35 @@ namespace RVDL102Configurator
         private List<FlashContainer> sectors = new List<FlashContainer>();
         private int nextSector;
 
-        public int TotalSectors { get; private set; }
+        public int TotalSectors
+        {
+            get
+            {
+                return sectors.Count;
+            }
+        }
 
         /// <summary>
         /// The 0-based index of the sector GetActualSector handed out last
         /// </summary>
-        public int ActualSector { get; private set; }
+        public int ActualSector
+        {
+            get
+            {
+                return Math.Max(0, nextSector - 1);
+            }
+        }
 
-        public bool HasData { get; private set; }
+        /// <summary>
+        /// True from Start, when it cut any sector, until Clear
+        /// </summary>
+        public bool HasData
+        {
+            get
+            {
+                return sectors.Count > 0;
+            }
+        }
 
         /// <summary>
         /// Safe to call from several threads at once
@@ -63,9 +84,6 @@ namespace RVDL102Configurator
                     }
                 }
                 nextSector = 0;
-                ActualSector = 0;
-                TotalSectors = sectors.Count;
-                HasData = TotalSectors > 0;
             }
         }
 
@@ -78,7 +96,6 @@ namespace RVDL102Configurator
             {
                 if (nextSector >= sectors.Count)
                     return null;
-                ActualSector = nextSector;
                 return sectors[nextSector++];
             }
         }
@@ -90,9 +107,6 @@ namespace RVDL102Configurator
                 containers.Clear();
                 sectors.Clear();
                 nextSector = 0;
-                ActualSector = 0;
-                TotalSectors = 0;
-                HasData = false;
             }
         }
     }

@@ -13,7 +13,6 @@ namespace RVDL102Configurator.Tabs
     /// </summary>
     public class FlashTab : UserControl
     {
-        private IContainer components;
         private TextBox textBoxFlashFilePath;
         private TextBox textBoxFlashImageFile;
         private TextBox textBoxOutput;
@@ -146,15 +145,6 @@ namespace RVDL102Configurator.Tabs
                 MessageBox.Show("Došlo k chybě během programování firmwaru!\n" + detail, "!! POZOR !!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private TextBox AddPathRow(string text, int top, Button button, EventHandler click)
         {
             Label label = new Label();
@@ -179,7 +169,6 @@ namespace RVDL102Configurator.Tabs
 
         private void InitializeComponent()
         {
-            this.components = new Container();
             this.buttonFlashFilePath = new Button();
             this.buttonFlashImageFile = new Button();
             this.buttonProgram = new Button();

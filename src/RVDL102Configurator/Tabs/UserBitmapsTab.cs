@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using RVDL102Configurator.Parameters;
@@ -15,7 +14,6 @@ namespace RVDL102Configurator.Tabs
     public class UserBitmapsTab : UserControl
     {
         private List<BitmapParameterControler> controlers;
-        private IContainer components;
         private CheckedListBox bitmapListBox;
         private Panel editPanel;
         private Label nameLabel;
@@ -84,15 +82,6 @@ namespace RVDL102Configurator.Tabs
         private void bitmapListBox_ItemCheck(object sender, ItemCheckEventArgs e)
         {
             controlers[e.Index].Enabled = e.NewValue == CheckState.Checked;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

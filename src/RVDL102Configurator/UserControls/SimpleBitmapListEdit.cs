@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using RVDL102Configurator.Parameters;
@@ -13,7 +12,6 @@ namespace RVDL102Configurator.UserControls
     public class SimpleBitmapListEdit : UserControl
     {
         private BitmapParameterControler parameterControler_;
-        private IContainer components;
         private Button addButton;
         private FlowLayoutPanel picturePanel;
 
@@ -91,15 +89,6 @@ namespace RVDL102Configurator.UserControls
                 parameterControler_.Parameter.RemoveDelegate = ShowPictures;
                 ShowPictures();
             }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

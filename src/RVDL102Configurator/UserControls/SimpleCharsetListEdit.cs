@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
@@ -16,7 +15,6 @@ namespace RVDL102Configurator.UserControls
     public class SimpleCharsetListEdit : UserControl
     {
         private BitmapParameterControler parameterControler_;
-        private IContainer components;
         private Panel settingsPanel;
         private ComboBox fontComboBox;
         private NumericUpDown heightUpDown;
@@ -96,15 +94,6 @@ namespace RVDL102Configurator.UserControls
         private static void SetValue(NumericUpDown upDown, decimal value)
         {
             upDown.Value = Math.Max(upDown.Minimum, Math.Min(upDown.Maximum, value));
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private NumericUpDown AddNumericUpDown(string text, int left, int top, decimal minimum, decimal maximum, int decimalPlaces)
