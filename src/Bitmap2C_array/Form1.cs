@@ -33,7 +33,7 @@ namespace Bitmap2C_array
         private CallbackQueue callbackQueue = new CallbackQueue();
         /// <summary>
         /// This timer is armed only while bitmap sectors are written; 2500 ms without a reply shows
-        /// the timeout message.
+        /// the timeout message, unless the command's own 1.5 s timeout has ended the write first.
         /// </summary>
         private System.Timers.Timer responseTimeout = new System.Timers.Timer(2500);
         #endregion
@@ -62,8 +62,9 @@ namespace Bitmap2C_array
 
         private void responseTimeout_Elapsed(object sender, ElapsedEventArgs e)
         {
-            CommandTimeout();
+            // Stopped before the message box, which blocks, so the timer doesn't fire again.
             responseTimeout.Stop();
+            CommandTimeout();
         }
 
         /// <summary>
@@ -223,14 +224,20 @@ namespace Bitmap2C_array
                 }
                 Saving = result.dialogResult == System.Windows.Forms.DialogResult.OK;
             }
+            // Data without a file name (a new project) has nowhere to go and is not saved.
             if (Saving == true)
             {
-                DeviceParameter<Byte>.Serialize(Properties.Settings.Default.ParameterFile, Tabs.UserParameters.GetUserParameters());
+                if (Properties.Settings.Default.ParameterFile != "")
+                    DeviceParameter<Byte>.Serialize(Properties.Settings.Default.ParameterFile, Tabs.UserParameters.GetUserParameters());
                 // Serialize bitmaps
-                BitmapSerializer.Serialize(Properties.Settings.Default.BitmapFile, Tabs.UserBitmaps.GetUserBitmapParameters());
+                if (Properties.Settings.Default.BitmapFile != "")
+                    BitmapSerializer.Serialize(Properties.Settings.Default.BitmapFile, Tabs.UserBitmaps.GetUserBitmapParameters());
                 //Save RFID
-                DeviceParameter<Byte>.Serialize(Properties.Settings.Default.RFIDParameterFile, Parameters.UserRFIDParameters.UserRFIDParameters_);
-                RFID.RFIDRecord.Serialize(Properties.Settings.Default.RFIDParameterFile, rfidTab1.Storage.Storage);
+                if (Properties.Settings.Default.RFIDParameterFile != "")
+                {
+                    DeviceParameter<Byte>.Serialize(Properties.Settings.Default.RFIDParameterFile, Parameters.UserRFIDParameters.UserRFIDParameters_);
+                    RFID.RFIDRecord.Serialize(Properties.Settings.Default.RFIDParameterFile, rfidTab1.Storage.Storage);
+                }
             }
 
             Properties.Settings.Default.Save();
@@ -436,25 +443,31 @@ namespace Bitmap2C_array
         /// </summary>
         private void uložitVšeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // A file name is asked for only when none is set.
+            // A file name is asked for only when none is set; a cancelled dialog leaves none, and
+            // that file is skipped.
             if (Properties.Settings.Default.ParameterFile == "")
             {
                 SetUserParametersFileName();
             }
-            DeviceParameter<Byte>.Serialize(Properties.Settings.Default.ParameterFile, Tabs.UserParameters.GetUserParameters());
+            if (Properties.Settings.Default.ParameterFile != "")
+                DeviceParameter<Byte>.Serialize(Properties.Settings.Default.ParameterFile, Tabs.UserParameters.GetUserParameters());
 
             if (Properties.Settings.Default.BitmapFile == "")
             {
                 SetUserBitmapsFileName();
             }
-            BitmapSerializer.Serialize(Properties.Settings.Default.BitmapFile, Tabs.UserBitmaps.GetUserBitmapParameters());
+            if (Properties.Settings.Default.BitmapFile != "")
+                BitmapSerializer.Serialize(Properties.Settings.Default.BitmapFile, Tabs.UserBitmaps.GetUserBitmapParameters());
 
             if (Properties.Settings.Default.RFIDParameterFile == "")
             {
                 SetUserRFIDFileName();
             }
-            DeviceParameter<Byte>.Serialize(Properties.Settings.Default.RFIDParameterFile, Parameters.UserRFIDParameters.UserRFIDParameters_);
-            RFID.RFIDRecord.Serialize(Properties.Settings.Default.RFIDParameterFile, rfidTab1.Storage.Storage);
+            if (Properties.Settings.Default.RFIDParameterFile != "")
+            {
+                DeviceParameter<Byte>.Serialize(Properties.Settings.Default.RFIDParameterFile, Parameters.UserRFIDParameters.UserRFIDParameters_);
+                RFID.RFIDRecord.Serialize(Properties.Settings.Default.RFIDParameterFile, rfidTab1.Storage.Storage);
+            }
 
             ChangeFilePath();
         }

@@ -57,6 +57,8 @@ namespace RVDL102Configurator
             // The tick state is read after the form closes and is returned whichever button was
             // pressed.
             result.Checked = cb.Checked;
+            prompt.Dispose();
+            textLabel.Font.Dispose();
 
             return result;
         }

@@ -183,8 +183,8 @@ namespace RVDL102Configurator
 
         public RVDL102Configurator.Communication.DataReceivedHandler DataReceivedHandle
         {
-            // Throws NullReferenceException when no adapter exists; the setter below does not.
-            get => serialComm.DataReceivedHandle;
+            // The stored handler, which is the one attached to any adapter.
+            get => dataReceivedHandle;
             set
             {
                 if (serialComm != null)

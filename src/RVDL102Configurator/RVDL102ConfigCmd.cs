@@ -142,6 +142,14 @@ namespace RVDL102Configurator
             // sent.
             this.Status = CmdStatus.ERROR;
 
+            // Clear the timeout and command in progress flags. This comes before PacketDecoded,
+            // whose handler may send the next command and start the timer for it.
+            this.inProgress = false;
+            // Clearing the buffer lets late bytes from the expired reply start a fresh frame
+            // instead of completing the old one.
+            this.InputBuffer.Clear();
+            this.responseTimeout.Stop();
+
             // Response wrong/timeout
             PacketDecoded();
 
@@ -150,13 +158,6 @@ namespace RVDL102Configurator
             {
                 OnTimeout();
             }
-
-            // Clear the timeout and command in progress flags
-            this.inProgress = false;
-            // Clearing the buffer lets late bytes from the expired reply start a fresh frame
-            // instead of completing the old one.
-            this.InputBuffer.Clear();
-            this.responseTimeout.Stop();
 
             Console.WriteLine("--> STOP Timer - TIMEOUT");
         }
@@ -236,7 +237,9 @@ namespace RVDL102Configurator
             // Indicates that a command Behavior is ON-GOING
             this.inProgress = true;
 
-            // Start a communication timeout timer 
+            // Start a communication timeout timer; one still running from an earlier exchange is
+            // started again, so it can't expire during this one.
+            this.responseTimeout.Stop();
             this.responseTimeout.Start();
 
             return outputStream;
@@ -299,15 +302,17 @@ namespace RVDL102Configurator
                 // ---------------------------------------------
                 if (this.InputBuffer.Count == RVDL102ConfigCmd.MinInputStreamLength)
                 {
-                    // A header is accepted only when byte 3 equals the CRC8 of bytes 0 to 2. An
-                    // empty errArray is taken as a valid reply, and anything else sets ERROR.
+                    // A header is accepted only when byte 3 equals the CRC8 of bytes 0 to 2. The
+                    // error bytes are looked for in bytes 1 and 2, the reply's response, so a
+                    // checksum byte can't complete them. An empty errArray is taken as a valid
+                    // reply, and anything else sets ERROR.
                     findFullPacket = false;
 
                     // Check that CMD_RESPONSE frame is OK
                     if (this.InputBuffer.ToArray()[3] == (CALCCRC8.CalcCRC8(this.InputBuffer.ToArray(), 3)))
                     {
                         // check if Error response arrives
-                        errArray = ArrayExplorer.IndexOf(this.InputBuffer.ToArray(), ERROR_RESPONSE);
+                        errArray = ArrayExplorer.IndexOf(this.InputBuffer.GetRange(1, 2).ToArray(), ERROR_RESPONSE);
 
                         // Return Validated VALID packet
                         if (errArray.Count == 0)
@@ -330,35 +335,40 @@ namespace RVDL102Configurator
                     switch (this.cmdType)
                     {
                         // For ReadFLASH a valid header does not end the exchange, and the buffer
-                        // keeps growing until all 517 bytes have arrived.
+                        // keeps growing until all 517 bytes have arrived. A header with a bad
+                        // checksum is dropped, as for the other commands.
                         case CmdType.ReadFLASH:
-                            // Error response arrived
                             if (findFullPacket == false)
+                            {
+                                this.InputBuffer.Clear();
+                            }
+                            // Error response arrived
+                            else
                             {
                                 if (this.Status == CmdStatus.ERROR)
                                 {
-                                    // Response wrong/timeout
-                                    PacketDecoded();
-
                                     // Clear the timeout and command in progress flags
                                     this.inProgress = false;
                                     this.InputBuffer.Clear();
                                     this.responseTimeout.Stop();
+
+                                    // Response wrong/timeout
+                                    PacketDecoded();
                                 }
                             }
                             break;
 
                         default:
                             // A header with a bad checksum is dropped without a PacketDecoded
-                            // call. The timer keeps running, so the exchange ends by timeout
-                            // unless another valid header follows.
+                            // call. The exchange stays in progress and the timer keeps running,
+                            // so it ends by timeout unless another valid header follows.
                             if (findFullPacket)
                             {
+                                this.responseTimeout.Stop();
+                                this.inProgress = false;
                                 // Response OK got
                                 PacketDecoded();
-                                this.responseTimeout.Stop();
                             }
-                            this.inProgress = false;
                             this.InputBuffer.Clear();
                             Console.WriteLine(">>> RESPONSE OK...", data);
                             break;
@@ -383,17 +393,18 @@ namespace RVDL102Configurator
                         this.Status = CmdStatus.ERROR;
                     }
 
-                    // Execute the decoder
-                    PacketDecoded();
-
                     // Clear the in progress flags
                     this.inProgress = false;
 
                     // Reset INput Buffer
                     this.InputBuffer.Clear();
 
-                    // Stop response timeout timer
+                    // Stop response timeout timer, before the decoder's handler may start the
+                    // next command
                     this.responseTimeout.Stop();
+
+                    // Execute the decoder
+                    PacketDecoded();
                 }
                 #endregion
 

@@ -3,6 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Bitmap2C_array;
+using log4net.Appender;
+using log4net.Config;
+using log4net.Core;
 using RVDL102Configurator.Parameters;
 using RVDL102Configurator.Tabs;
 using RVDL102Configurator.UserControls;
@@ -56,6 +60,17 @@ namespace RVDL102Configurator.Tests
                 DeviceParameter<byte>.Deserialize(file + ".missing", parameters);
                 Assert.Equal(9, parameters[1].Value);
                 Assert.Equal((byte)'x', parameters[26][3]);
+
+                // A stored array shorter than the parameter fills only its own slots
+                RVDL102ArrayDefinedParameter shorter = new RVDL102ArrayDefinedParameter("PX", "test", 2, 0, 9, 1, 0);
+                shorter[0] = 3;
+                shorter[1] = 4;
+                DeviceParameter<byte>.Serialize(file, new DeviceParameter<byte>[] { shorter });
+                RVDL102ArrayDefinedParameter longer = new RVDL102ArrayDefinedParameter("PX", "test", 4, 0, 9, 1, 0);
+                longer[2] = 7;
+                longer[3] = 8;
+                DeviceParameter<byte>.Deserialize(file, new DeviceParameter<byte>[] { longer });
+                Assert.Equal(new byte[] { 3, 4, 7, 8 }, longer.GetArray());
             }
             finally
             {
@@ -65,11 +80,46 @@ namespace RVDL102Configurator.Tests
         }
 
         [Fact]
+        public void SaveAllWithCancelledDialogsAndClosingWriteNoFileWithoutAName()
+        {
+            // A file written to an empty name fails inside the serializer, which only logs it
+            MemoryAppender errors = new MemoryAppender { Threshold = Level.Error };
+            BasicConfigurator.Configure(errors);
+            Form1 form = new Form1();
+            form.Show();
+            List<ToolStripMenuItem> items = form.Controls.OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>()
+                .SelectMany(menu => menu.DropDownItems.OfType<ToolStripMenuItem>()).ToList();
+            Func<string, ToolStripMenuItem> item = text => items.First(i => i.Text == text);
+            item("Nové parametry").PerformClick();
+            item("Nová sada obrázků").PerformClick();
+            item("Nové RFID parametry").PerformClick();
+            errors.Clear();
+
+            // Each save dialog is cancelled as soon as it shows
+            Timer cancel = new Timer { Interval = 200 };
+            cancel.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => f.Close());
+            cancel.Start();
+            item("Uložit vše...").PerformClick();
+            cancel.Stop();
+
+            // Closing saves everything when saving automatically
+            if (!item("&Automaticky ukládat").Checked)
+                item("&Automaticky ukládat").PerformClick();
+            form.Close();
+
+            Assert.Empty(errors.GetEvents());
+        }
+
+        [Fact]
         public void SectorZeroHoldsEveryParameterOfEachDisplayTypeWithoutOverlap()
         {
             foreach (DeviceIdentification.Identification display in Enum.GetValues(typeof(DeviceIdentification.Identification)))
             {
                 DeviceIdentification.SetDeviceType((int)display);
+                // A parameter is found by its name, whatever numbers the set skips
+                foreach (RVDL102Parameter p in UserParameters.GetUserParameters())
+                    Assert.Same(p, UserParameters.GetUserParameter((UserParameters.UserParameterId)Enum.Parse(typeof(UserParameters.UserParameterId), p.Name)));
+
                 List<RVDL102Parameter> parameters = UserParameters.GetDeviceParameterControlers()
                     .Concat(UserRFIDParameters.GetDeviceParameterControlers()).Select(c => c.Parameter).ToList();
                 Func<RVDL102Parameter, byte> changed = p => p.Default == p.Maximum ? p.Minimum : p.Maximum;

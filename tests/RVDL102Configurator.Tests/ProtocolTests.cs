@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
 using CRC_calc;
 using RVDL102Configurator;
 using RVDL102Configurator.Parameters;
@@ -66,20 +69,29 @@ namespace RVDL102Configurator.Tests
             Assert.Equal(new byte[] { 2, 7 }, cmd.Response);
             Assert.False(cmd.InProgress());
 
-            // A bad CRC is dropped without PacketDecoded
+            // A bad CRC is dropped without PacketDecoded, and the exchange still waits
             cmd.Serialize();
             byte[] bad = Reply(ResponseType.RESPONSE, 1, 1);
             bad[3] ^= 0xFF;
             cmd.IncomingData(bad);
             Assert.Equal(1, decoded);
+            Assert.True(cmd.InProgress());
             cmd.Stop();
+
+            // A good reply whose last response byte and CRC8 read FF 00 is no error
+            byte[] good = Enumerable.Range(0, 256).Select(r0 => Reply(ResponseType.RESPONSE, (byte)r0, 0xFF)).First(r => r[3] == 0x00);
+            cmd.Serialize();
+            cmd.IncomingData(good);
+            Assert.Equal(2, decoded);
+            Assert.Equal(CmdStatus.COMMAND_OK, cmd.Status);
+            Assert.Equal(new byte[] { good[1], 0xFF }, cmd.Response);
 
             // The error bytes give ERROR and keep the previous response
             cmd.Serialize();
             cmd.IncomingData(Reply(ResponseType.ERROR, 0xFF, 0x00));
-            Assert.Equal(2, decoded);
+            Assert.Equal(3, decoded);
             Assert.Equal(CmdStatus.ERROR, cmd.Status);
-            Assert.Equal(new byte[] { 2, 7 }, cmd.Response);
+            Assert.Equal(new byte[] { good[1], 0xFF }, cmd.Response);
         }
 
         [Fact]
@@ -93,6 +105,10 @@ namespace RVDL102Configurator.Tests
             byte[] sector = new byte[512];
             for (int i = 0; i < sector.Length; i++)
                 sector[i] = (byte)i;
+            // A header with a bad CRC is dropped, so the reply after it is read whole
+            byte[] bad = Reply(ResponseType.DATA, 0, 5);
+            bad[3] ^= 0xFF;
+            cmd.IncomingData(bad);
             cmd.IncomingData(Reply(ResponseType.DATA, 0, 5));
             Assert.Equal(0, decoded);
             cmd.IncomingData(sector);
@@ -101,6 +117,46 @@ namespace RVDL102Configurator.Tests
             Assert.Equal(1, decoded);
             Assert.Equal(CmdStatus.COMMAND_OK, cmd.Status);
             Assert.Equal(sector, cmd.Data);
+
+            // An error reply ends the read at once
+            cmd.Serialize();
+            cmd.IncomingData(Reply(ResponseType.ERROR, 0xFF, 0x00));
+            Assert.Equal(2, decoded);
+            Assert.Equal(CmdStatus.ERROR, cmd.Status);
+            Assert.False(cmd.InProgress());
+        }
+
+        [Fact]
+        public void EachCommandGetsItsOwnTimeout()
+        {
+            RVDL102ConfigCmd cmd = new RVDL102ConfigCmd();
+            List<CmdStatus> decoded = new List<CmdStatus>();
+            // As in Form1, the handler of the first reply sends the next command
+            cmd.PacketDecoded += () =>
+            {
+                lock (decoded)
+                    decoded.Add(cmd.Status);
+                if (decoded.Count == 1)
+                    cmd.Serialize();
+            };
+
+            cmd.Serialize();
+            cmd.IncomingData(Reply(ResponseType.RESPONSE, 0, 0));
+            Thread.Sleep(2500);
+            Assert.Equal(new List<CmdStatus> { CmdStatus.COMMAND_OK, CmdStatus.ERROR }, decoded);
+
+            // A command sent while one still waits after a bad reply has the whole 1.5 s
+            cmd.Serialize();
+            byte[] bad = Reply(ResponseType.RESPONSE, 1, 1);
+            bad[3] ^= 0xFF;
+            cmd.IncomingData(bad);
+            Thread.Sleep(1000);
+            cmd.Serialize();
+            Thread.Sleep(900);
+            Assert.Equal(2, decoded.Count);
+            cmd.IncomingData(Reply(ResponseType.RESPONSE, 0, 0));
+            Assert.Equal(CmdStatus.COMMAND_OK, decoded.Last());
+            cmd.Stop();
         }
 
         [Fact]
@@ -117,7 +173,7 @@ namespace RVDL102Configurator.Tests
             Assert.Equal(new byte[] { 2, 5, 10 }, p.GetArray());
 
             // An image too short for the parameter leaves its values unchanged
-            p.GetFromArray(new byte[103]);
+            p.GetFromArray(new byte[102]);
             Assert.Equal(new byte[] { 2, 5, 10 }, p.GetArray());
         }
     }

@@ -17,11 +17,9 @@ namespace RVDL102Configurator.Common
             OrStopwatch = Stopwatch.StartNew();
             moList = null;
 
-            // Disposed only on success; if Get throws, the searcher is not disposed and the
-            // exception reaches the caller.
-            ManagementObjectSearcher mos = new ManagementObjectSearcher(query);
-            moList = mos.Get().Cast<ManagementBaseObject>().ToList();
-            mos.Dispose();
+            // Disposed also when Get throws; the exception reaches the caller.
+            using (ManagementObjectSearcher mos = new ManagementObjectSearcher(query))
+                moList = mos.Get().Cast<ManagementBaseObject>().ToList();
 
             OrStopwatch.Stop();
             return moList;

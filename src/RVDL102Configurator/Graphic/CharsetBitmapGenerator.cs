@@ -79,12 +79,15 @@ namespace RVDL102Configurator.Graphic
 
                 // Add the character to the displayed character map items... Box for the character
                 b.Tag = charToDraw.ToString();
+                graphics.Dispose();
 
                 // Each bitmap's Tag holds its character, so images stay matched to characters
                 // after being added in charsToDraw order; a duplicate character gives a second
                 // image.
                 container.Add(b);
             }
+            f.Dispose();
+            brush.Dispose();
         }
 
         /// <summary>
@@ -144,6 +147,8 @@ namespace RVDL102Configurator.Graphic
 
             // The caller owns the returned bitmap and its Tag.
             brush.Dispose();
+            graphics.Dispose();
+            f.Dispose();
 
             return b;
         }

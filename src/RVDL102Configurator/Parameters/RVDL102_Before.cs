@@ -304,7 +304,9 @@ namespace RVDL102Configurator.Parameters
                                 // If the file holds fewer parameters or shorter arrays, the
                                 // exception is logged and the break leaves that parameter's
                                 // remaining slots as they were. The next parameter is still tried.
-                                parameters[i][o] = response[i][o];
+                                // The stored array is read directly, since the indexer would
+                                // give the default instead of throwing past its end.
+                                parameters[i][o] = response[i].GetArray()[o];
                                 }
                             catch (Exception ex)
                                 {
@@ -410,10 +412,9 @@ namespace RVDL102Configurator.Parameters
         /// <param name="inputArray">input array</param>
         public void AddToArray(byte[] inputArray)
             {
-            // Requires the image to be strictly longer than Id + length. A parameter ending
-            // exactly at the last byte is skipped without error, as is any image that is too
-            // short.
-            if (inputArray.Length > (Value_.Length + Id))
+            // Requires the image to hold Id + length bytes; a parameter ending exactly at the
+            // last byte is written. An image that is too short is skipped without error.
+            if (inputArray.Length >= (Value_.Length + Id))
                 {
                 for (int i = 0; i < Value_.Length; i++)
                     {
@@ -428,9 +429,9 @@ namespace RVDL102Configurator.Parameters
         /// <param name="inputArray">input array</param>
         public void GetFromArray(byte[] inputArray)
             {
-            // Same strict bound as AddToArray. When the image is too short, the current values
-            // stay unchanged.
-            if (inputArray.Length > (Value_.Length + Id))
+            // Same bound as AddToArray. When the image is too short, the current values stay
+            // unchanged.
+            if (inputArray.Length >= (Value_.Length + Id))
                 {
                 for (int i = 0; i < Value_.Length; i++)
                     {

@@ -82,20 +82,17 @@ namespace RVDL102Configurator.Tabs
         }
 
         /// <summary>
-        /// Looks up one parameter of the current device type by position. The enum's ordinal is
-        /// used as the array index, not the parameter's name: P01 is 0, P25 is 24, P50 is 29 and
-        /// P54 is 33.
+        /// Looks up one parameter of the current device type by its name, which is the enum's name:
+        /// the sets skip different numbers, so a position would name another parameter.
         /// </summary>
         public static RVDL102Parameter GetUserParameter(UserParameterId id)
         {
             //Need temporary pointer to array for cases, where the size of array differ
             RVDL102Parameter[] parameters = GetUserParameters();
-            // The sets differ in length (24, 29, 31 or 34 entries). An ordinal past the end of the
-            // current set returns P01 rather than throwing. For example, on the matrix set (24
-            // entries), P25 (ordinal 24) comes back as P01.
-            if ((int)id >= parameters.Length)
-                id = UserParameterId.P01;
-            return parameters[(int)id];
+            // A parameter the current set doesn't have returns P01 rather than throwing. For
+            // example, on the matrix set (P01 to P24), P25 comes back as P01.
+            RVDL102Parameter parameter = parameters.FirstOrDefault(p => p.Name == id.ToString());
+            return parameter ?? parameters[(int)UserParameterId.P01];
 
 
         }
