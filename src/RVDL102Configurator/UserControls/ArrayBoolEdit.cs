@@ -18,9 +18,9 @@ namespace RVDL102Configurator.UserControls
 
         private void GenerateControls()
         {
-            // The old boxes are disposed before they are taken out
-            for (int i = this.Controls.Count - 1; i >= 0; i--)
-                this.Controls[i].Dispose();
+            // The old boxes are disposed; disposing removes each one, as in ParameterEditControl.
+            while (this.Controls.Count > 0)
+                this.Controls[0].Dispose();
             this.Controls.Clear();
             GC.Collect();
             for (int i = 0; i < parameterControler.Parameter.Length; i++)
