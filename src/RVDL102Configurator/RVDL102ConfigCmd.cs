@@ -97,7 +97,7 @@ namespace RVDL102Configurator
         /// <summary>
         /// This is 512 sector bytes plus the trailing CRC8 byte over those 512 bytes.
         /// </summary>
-        private const int FLASHSectorLenght = 513;
+        private const int FlashSectorWithCrcLength = 513;
 
         /// <summary>
         /// Buffer used for storing a response
@@ -182,7 +182,7 @@ namespace RVDL102Configurator
 
             if (this.cmdType == CmdType.WriteFLASH)
             {
-                streamLength = RVDL102ConfigCmd.MinOutputStreamLength+RVDL102ConfigCmd.FLASHSectorLenght;
+                streamLength = RVDL102ConfigCmd.MinOutputStreamLength+RVDL102ConfigCmd.FlashSectorWithCrcLength;
             }
             else
             {
@@ -309,7 +309,7 @@ namespace RVDL102Configurator
                     findFullPacket = false;
 
                     // Check that CMD_RESPONSE frame is OK
-                    if (this.InputBuffer.ToArray()[3] == (CALCCRC8.CalcCRC8(this.InputBuffer.ToArray(), 3)))
+                    if (this.InputBuffer[3] == (CALCCRC8.CalcCRC8(this.InputBuffer.ToArray(), 3)))
                     {
                         // check if Error response arrives
                         errArray = ArrayExplorer.IndexOf(this.InputBuffer.GetRange(1, 2).ToArray(), ERROR_RESPONSE);
@@ -320,8 +320,8 @@ namespace RVDL102Configurator
                             // Wait for response got/timeout
                             this.Status = CmdStatus.COMMAND_OK;
                             // Copy the response into Response array
-                            this.response[0] = this.InputBuffer.ToArray()[1];
-                            this.response[1] = this.InputBuffer.ToArray()[2];
+                            this.response[0] = this.InputBuffer[1];
+                            this.response[1] = this.InputBuffer[2];
                         }
                         else
                         {
@@ -376,14 +376,14 @@ namespace RVDL102Configurator
 
 
                 }
-                else if (this.InputBuffer.Count == RVDL102ConfigCmd.FLASHSectorLenght+RVDL102ConfigCmd.MinInputStreamLength)
+                else if (this.InputBuffer.Count == RVDL102ConfigCmd.FlashSectorWithCrcLength+RVDL102ConfigCmd.MinInputStreamLength)
                 {
                     // Copy 512 bytes of FLASH sector in Data Buffer
                     Array.Copy(this.InputBuffer.ToArray(), RVDL102ConfigCmd.MinInputStreamLength, this.Data, 0, RVDL102ConfigCmd.FLASH_SECTOR_LEN);
 
                     // Byte 516 is the CRC8 of the 512 sector bytes. Data has already been
                     // overwritten at this point, so on ERROR it holds the rejected bytes.
-                    if (this.InputBuffer.ToArray()[RVDL102ConfigCmd.MinInputStreamLength + RVDL102ConfigCmd.FLASH_SECTOR_LEN] == (CALCCRC8.CalcCRC8(this.Data, RVDL102ConfigCmd.FLASH_SECTOR_LEN)))
+                    if (this.InputBuffer[RVDL102ConfigCmd.MinInputStreamLength + RVDL102ConfigCmd.FLASH_SECTOR_LEN] == (CALCCRC8.CalcCRC8(this.Data, RVDL102ConfigCmd.FLASH_SECTOR_LEN)))
                     {
                         // Wait for response got/timeout
                         this.Status = CmdStatus.COMMAND_OK;
