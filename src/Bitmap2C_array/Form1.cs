@@ -646,7 +646,7 @@ namespace Bitmap2C_array
                     RVDL102Command.cmdParameter = 1000;
                     // Sector 1000 takes the first 512 bytes of the serialized storage and sector
                     // 1001 the next 512, so Serialize must return at least 1024 bytes.
-                    Array.Copy(rfidTab1.Storage.Serialize(), 0, RVDL102Command.Data, 0, 512);
+                    Array.Copy(rfidTab1.Storage.Serialize(), 0, RVDL102Command.Data, 0, RVDL102ConfigCmd.FLASH_SECTOR_LEN);
                     Byte[] command = RVDL102Command.Serialize();
                     SendToDevice(command, null);
                 });
@@ -774,7 +774,7 @@ namespace Bitmap2C_array
                 {
                     case 1000:
                         // StorageBuffer must hold at least 1024 bytes for both halves.
-                        Array.Copy(RVDL102Command.Data, 0, rfidTab1.StorageBuffer, 0, 512);
+                        Array.Copy(RVDL102Command.Data, 0, rfidTab1.StorageBuffer, 0, RVDL102ConfigCmd.FLASH_SECTOR_LEN);
                         RVDL102Command.cmdType = CmdType.ReadFLASH;
                         RVDL102Command.cmdParameter = 1001;
                         Byte[] command = RVDL102Command.Serialize();
@@ -783,7 +783,7 @@ namespace Bitmap2C_array
                         break;
 
                     case 1001:
-                        Array.Copy(RVDL102Command.Data, 0, rfidTab1.StorageBuffer, 512, 512);
+                        Array.Copy(RVDL102Command.Data, 0, rfidTab1.StorageBuffer, RVDL102ConfigCmd.FLASH_SECTOR_LEN, RVDL102ConfigCmd.FLASH_SECTOR_LEN);
                         System.Windows.Forms.MessageBox.Show("RFID karty byly úspěšně načteny.", "Akce dokončena", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
 
                         rfidTab1.Storage.Deserialize(rfidTab1.StorageBuffer);
@@ -812,7 +812,7 @@ namespace Bitmap2C_array
                 switch (RVDL102Command.cmdParameter)
                 {
                     case 1000:
-                        Array.Copy(rfidTab1.Storage.Serialize(), 512, RVDL102Command.Data, 0, 512);
+                        Array.Copy(rfidTab1.Storage.Serialize(), RVDL102ConfigCmd.FLASH_SECTOR_LEN, RVDL102Command.Data, 0, RVDL102ConfigCmd.FLASH_SECTOR_LEN);
                         RVDL102Command.cmdType = CmdType.WriteFLASH;
                         RVDL102Command.cmdParameter = 1001;
                         Byte[] command = RVDL102Command.Serialize();
@@ -871,7 +871,7 @@ namespace Bitmap2C_array
                         RVDL102Command.cmdParameter = (short)data.Value.BaseSector;
                         // Exactly 512 bytes are copied, so every sector's Data must hold at least
                         // 512 bytes, or Array.Copy throws.
-                        Array.Copy(data.Value.Data, RVDL102Command.Data, 512);
+                        Array.Copy(data.Value.Data, RVDL102Command.Data, RVDL102ConfigCmd.FLASH_SECTOR_LEN);
 
                         Byte[] command = RVDL102Command.Serialize();
                         SendToDevice(command, null);

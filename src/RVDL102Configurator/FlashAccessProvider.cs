@@ -17,8 +17,6 @@ namespace RVDL102Configurator
     /// </summary>
     public class FlashAccessProvider
     {
-        public const int SectorSize = 512;
-
         private readonly object sync = new object();
         private List<FlashContainer> containers = new List<FlashContainer>();
         private List<FlashContainer> sectors = new List<FlashContainer>();
@@ -76,11 +74,11 @@ namespace RVDL102Configurator
                 sectors.Clear();
                 foreach (FlashContainer container in containers)
                 {
-                    for (int offset = 0; offset < container.Data.Length; offset += SectorSize)
+                    for (int offset = 0; offset < container.Data.Length; offset += RVDL102ConfigCmd.FLASH_SECTOR_LEN)
                     {
-                        byte[] sector = new byte[SectorSize];
-                        Array.Copy(container.Data, offset, sector, 0, Math.Min(SectorSize, container.Data.Length - offset));
-                        sectors.Add(new FlashContainer() { BaseSector = container.BaseSector + offset / SectorSize, Data = sector });
+                        byte[] sector = new byte[RVDL102ConfigCmd.FLASH_SECTOR_LEN];
+                        Array.Copy(container.Data, offset, sector, 0, Math.Min(RVDL102ConfigCmd.FLASH_SECTOR_LEN, container.Data.Length - offset));
+                        sectors.Add(new FlashContainer() { BaseSector = container.BaseSector + offset / RVDL102ConfigCmd.FLASH_SECTOR_LEN, Data = sector });
                     }
                 }
                 nextSector = 0;

@@ -97,7 +97,7 @@ namespace RVDL102Configurator
         /// <summary>
         /// This is 512 sector bytes plus the trailing CRC8 byte over those 512 bytes.
         /// </summary>
-        private const int FlashSectorWithCrcLength = 513;
+        private const int FlashSectorWithCrcLength = FLASH_SECTOR_LEN + 1;
 
         /// <summary>
         /// Buffer used for storing a response

@@ -196,9 +196,9 @@ namespace RVDL102Configurator.Parameters
             {
                 barray = BitmapConverter.ToByteArray(image);
                 array.AddRange(barray);
-                if (barray.Length < 512)
+                if (barray.Length < RVDL102ConfigCmd.FLASH_SECTOR_LEN)
                 {
-                    array.AddRange(new byte[(512 - barray.Length)]);
+                    array.AddRange(new byte[(RVDL102ConfigCmd.FLASH_SECTOR_LEN - barray.Length)]);
                 }
             }
 
