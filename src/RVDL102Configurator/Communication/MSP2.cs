@@ -102,8 +102,8 @@ namespace RVDL102Configurator.Communication
 			outData[0] = 0x01;
 
 			outData[1] = (byte)(Packet);
-			outData[2] = (byte)(Packet >> (8));
-			outData[3] = (byte)(Packet >> (2 * 8));
+			outData[2] = (byte)(Packet >> State0Offset);
+			outData[3] = (byte)(Packet >> State1Offset);
 			// The CRC covers the lead byte and the three data bytes.
 			outData[4] = CRC_calc.CALCCRC8.CalcCRC8(outData, 4);
 
