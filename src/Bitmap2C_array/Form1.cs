@@ -566,8 +566,6 @@ namespace Bitmap2C_array
         {
             // This always returns true. The outcome arrives later in PingResponse, which updates
             // the indicator and runs the next queued action.
-            bool bRetVal = true;
-
             RVDL102Command.cmdType = CmdType.PING;
             RVDL102Command.cmdParameter = 0;
 
@@ -575,7 +573,7 @@ namespace Bitmap2C_array
 
             SendToDevice(command, PingResponse);
 
-            return bRetVal;
+            return true;
         }
 
 
@@ -747,12 +745,9 @@ namespace Bitmap2C_array
         /// </summary>
         private void DataCompleted()
         {
-            if (this != null)
-            {
-                // Handlers update controls and show message boxes, so they run on the UI thread
-                // through Invoke.
-                this.Invoke((Action)(() => { PerformNextAction(); }));
-            }
+            // Handlers update controls and show message boxes, so they run on the UI thread
+            // through Invoke.
+            this.Invoke((Action)(() => { PerformNextAction(); }));
         }
 
         #endregion
@@ -885,7 +880,7 @@ namespace Bitmap2C_array
                             // 12.5, shown as 12; sector 0 divides by zero to infinity, giving 0,
                             // shown as 2. ActualSector must not exceed TotalSectors, since a value
                             // above 100 makes the progress bar throw.
-                            double tp = (100.0 / (((double)FlashSaveProvider.TotalSectors / (double)FlashSaveProvider.ActualSector)));
+                            double tp = (100.0 / ((double)FlashSaveProvider.TotalSectors / FlashSaveProvider.ActualSector));
                             if (tp < 2)
                                 tp = 2;
                             toolStripProgressBar1.Value = (int)tp;
@@ -999,7 +994,6 @@ namespace Bitmap2C_array
             saveFileDialog1.InitialDirectory = System.Windows.Forms.Application.StartupPath;
             if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                System.IO.FileInfo path = new System.IO.FileInfo(saveFileDialog1.FileName);
                 Properties.Settings.Default.BitmapFile = saveFileDialog1.FileName;
 
                 FileNameGiven = true;
@@ -1018,7 +1012,6 @@ namespace Bitmap2C_array
             saveFileDialog1.InitialDirectory = System.Windows.Forms.Application.StartupPath;
             if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                System.IO.FileInfo path = new System.IO.FileInfo(saveFileDialog1.FileName);
                 Properties.Settings.Default.RFIDParameterFile = saveFileDialog1.FileName;
 
                 FileNameGiven = true;
@@ -1037,7 +1030,6 @@ namespace Bitmap2C_array
             saveFileDialog1.InitialDirectory = System.Windows.Forms.Application.StartupPath;
             if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                System.IO.FileInfo path = new System.IO.FileInfo(saveFileDialog1.FileName);
                 Properties.Settings.Default.ParameterFile = saveFileDialog1.FileName;
 
                 FileNameGiven = true;
@@ -1125,8 +1117,7 @@ namespace Bitmap2C_array
 
         private void toolStripButtonOpen_CheckedChanged(object sender, EventArgs e)
         {
-            ToolStripButton button = toolStripButtonOpen;
-            if (button.Checked)
+            if (toolStripButtonOpen.Checked)
             {
                 RVDL102Command = new RVDL102ConfigCmd();
                 RVDL102Command.PacketDecoded += DataCompleted;
