@@ -511,9 +511,9 @@ namespace Bitmap2C_array
 
         private void automatickyUkládatToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem send = sender as ToolStripMenuItem;
+            ToolStripMenuItem item = sender as ToolStripMenuItem;
             Properties.Settings.Default.AutoSaving = !Properties.Settings.Default.AutoSaving;
-            send.Checked = Properties.Settings.Default.AutoSaving;
+            item.Checked = Properties.Settings.Default.AutoSaving;
             Properties.Settings.Default.AutoSavingAsking = false; // user don't want to be asked later
         }
 
@@ -880,10 +880,10 @@ namespace Bitmap2C_array
                             // 12.5, shown as 12; sector 0 divides by zero to infinity, giving 0,
                             // shown as 2. ActualSector must not exceed TotalSectors, since a value
                             // above 100 makes the progress bar throw.
-                            double tp = (100.0 / ((double)FlashSaveProvider.TotalSectors / FlashSaveProvider.ActualSector));
-                            if (tp < 2)
-                                tp = 2;
-                            toolStripProgressBar1.Value = (int)tp;
+                            double percent = (100.0 / ((double)FlashSaveProvider.TotalSectors / FlashSaveProvider.ActualSector));
+                            if (percent < 2)
+                                percent = 2;
+                            toolStripProgressBar1.Value = (int)percent;
 
                             Console.WriteLine(string.Format("----> Sector: {0}", FlashSaveProvider.ActualSector));
                             callbackQueue.Push(WriteSectorToFlashResponse);
