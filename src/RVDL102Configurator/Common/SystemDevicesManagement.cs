@@ -3,7 +3,6 @@ using System.Linq;
 using System.IO.Ports;
 using System.Collections.Generic;
 using System.Management;
-using System.Diagnostics;
 
 namespace RVDL102Configurator.Common
 {
@@ -11,34 +10,18 @@ namespace RVDL102Configurator.Common
     {
         static List<ManagementBaseObject> ProcessSafeWMIQuery(string query)
         {
-            Stopwatch OrStopwatch;
-            List<ManagementBaseObject> moList;
-
-            OrStopwatch = Stopwatch.StartNew();
-            moList = null;
-
             // Disposed also when Get throws; the exception reaches the caller.
             using (ManagementObjectSearcher mos = new ManagementObjectSearcher(query))
-                moList = mos.Get().Cast<ManagementBaseObject>().ToList();
-
-            OrStopwatch.Stop();
-            return moList;
+                return mos.Get().Cast<ManagementBaseObject>().ToList();
         }
         public static bool DeviceExists(string deviceToFind)
         {
-            bool retVal = false;
-
             // Backslashes are doubled before quotes are escaped, since WQL string literals treat
             // the backslash as an escape character.
             string escaped = deviceToFind == null ? null : deviceToFind.Replace("\\", "\\\\").Replace("'", "\\'");
             // Matches the whole caption exactly, so a partial device name finds nothing.
             string query = String.Format("SELECT * FROM Win32_PnPEntity where Caption='{0}'", escaped);
-            List<ManagementBaseObject> moList = ProcessSafeWMIQuery(query);
-            if (moList.Count > 0)
-            {
-                retVal = true;
-            }
-            return retVal;
+            return ProcessSafeWMIQuery(query).Count > 0;
         }
         public static KeyValuePair<string, string>[] GetCommPortDescription()
         {
