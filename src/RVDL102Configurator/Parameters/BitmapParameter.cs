@@ -305,18 +305,9 @@ namespace RVDL102Configurator.Parameters
                 stream = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
                 foreach (object o in parameters)
                 {
-                    if (o.GetType() == typeof(BitmapParameter))
+                    if (o.GetType() == typeof(BitmapParameter) || o.GetType() == typeof(BitmapFontParameter))
                     {
-                        BitmapParameter item = (BitmapParameter)o;
-                        formatter.Serialize(stream, item);
-                    }
-                    else
-                    {
-                        if (o.GetType() == typeof(BitmapFontParameter))
-                        {
-                            BitmapFontParameter item = (BitmapFontParameter)o;
-                            formatter.Serialize(stream, item);
-                        }
+                        formatter.Serialize(stream, o);
                     }
 
                 }
@@ -342,11 +333,7 @@ namespace RVDL102Configurator.Parameters
                 stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.None);
                 while (stream.CanRead && stream.Position < stream.Length)
                 {
-                    BitmapParameter item = (BitmapParameter)formatter.Deserialize(stream); ;
-                    if (item.GetType() == typeof(BitmapFontParameter))
-                        list.Add((BitmapParameter)(BitmapFontParameter)item);
-                    else
-                        list.Add(item);
+                    list.Add((BitmapParameter)formatter.Deserialize(stream));
                 }				
             }
             catch (Exception ex)
@@ -358,7 +345,7 @@ namespace RVDL102Configurator.Parameters
                 if (stream != null)
                 {
                     stream.Close();
-                    // copy bitmaps from list into real beats, which are displayed in UI
+                    // copy bitmaps from list into the parameters, which are displayed in UI
                     for (int j = 0; j < list.Count; j++)
                     {
                         for (int k = 0; k < list[j].GetBitmaps().Length; k ++) {
