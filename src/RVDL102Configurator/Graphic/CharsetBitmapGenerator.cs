@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Collections.Generic;
 using RVDL102Configurator.ImageContainers;
 
 namespace RVDL102Configurator.Graphic
@@ -40,18 +39,7 @@ namespace RVDL102Configurator.Graphic
 
             Font f = new Font(fontType, Height, style);
 
-            List<byte> charList = new List<byte>();
-
             SolidBrush brush = new SolidBrush(System.Drawing.Color.Black);
-
-            // 32 to 127 are the only displayable chars
-            byte i;
-            // Fills the 32..127 range; the byte counter stops at 128, so the loop ends without
-            // wrapping. Only charsToDraw decides what gets drawn below.
-            for(i=32; i<128; i++)
-            {
-                charList.Add(i);
-            }
 
             // Clear out the current list of images
             container.Clear();
