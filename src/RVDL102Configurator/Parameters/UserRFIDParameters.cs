@@ -202,13 +202,12 @@ namespace RVDL102Configurator.Parameters
         #region Methods
 
         /// <summary>
-        /// ToList and ToArray copy only the array, not the elements, so setting EditControler on an
+        /// The list copies only the array, not the elements, so setting EditControler on an
         /// element changes the shared controller object for the current device type.
         /// </summary>
         public static void AddEditControler(RFIDParamID id, Control controler)
         {
-            RVDL102ParameterControler[] controlers = GetDeviceParameterControlers().ToArray();
-            controlers[(int)id].EditControler = controler;
+            GetDeviceParameterControlers()[(int)id].EditControler = controler;
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace RVDL102Configurator.UserControls
             {
                 CheckBox box = new CheckBox();
                 box.Text = "Stanice " + (i+1) .ToString();
-                box.Checked = parameterControler.Parameter[i] != 0 ? true : false;
+                box.Checked = parameterControler.Parameter[i] != 0;
                 // Boxes stack 20 pixels apart, so the fourth sits at Top 60.
                 box.Top = i * 20;
                 // Subscribing after Checked is set keeps the initial load from writing back or
