@@ -21,7 +21,6 @@ namespace RVDL102Configurator.UserControls
             // The old boxes are disposed; disposing removes each one, as in ParameterEditControl.
             while (this.Controls.Count > 0)
                 this.Controls[0].Dispose();
-            this.Controls.Clear();
             GC.Collect();
             for (int i = 0; i < parameterControler.Parameter.Length; i++)
             {
